@@ -6,10 +6,6 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Markup;
 using System.Windows.Threading;
-using Fluent.Automation.Peers;
-using Fluent.Converters;
-using Fluent.Extensions;
-using Fluent.Internal;
 using Keyboard = System.Windows.Input.Keyboard;
 
 namespace Fluent {

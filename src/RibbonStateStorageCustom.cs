@@ -86,9 +86,7 @@ namespace Fluent
 
             try
             {
-                // OpenOrCreate does not truncate, so a shorter save leaves old bytes at the end of
-                // the file.
-                using (var stream = new FileStream(GlobalEnvironment.WorkDirectoryPath + this.CustomFileName, FileMode.OpenOrCreate))
+                using (var stream = new FileStream(GlobalEnvironment.WorkDirectoryPath + this.CustomFileName, FileMode.Create))
                 {
                     this.Save(stream);
                 }

@@ -1,0 +1,5 @@
+using System.Windows;
+using Fluent;
+
+[assembly: ThemeInfo(ResourceDictionaryLocation.None, ResourceDictionaryLocation.SourceAssembly)]
+[assembly: AssemblyInitializer(typeof(Initializer))]
