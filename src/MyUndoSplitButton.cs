@@ -163,7 +163,7 @@ namespace Fluent
 				var element = sender as MyMenuItem;
 				// The +1 makes the focused entry itself part of the highlighted range; entry 2
 				// gives SelectedIndex 3.
-				this.SelectedIndex = this.ItemContainerGenerator.IndexFromContainer((DependencyObject)element) + 1;
+				this.SelectedIndex = this.ItemContainerGenerator.IndexFromContainer(element) + 1;
 			}
 		}
 
@@ -177,7 +177,7 @@ namespace Fluent
 			if (sender is MyMenuItem)
 			{
 				var element = sender as MyMenuItem;
-				this.SelectedIndex = this.ItemContainerGenerator.IndexFromContainer((DependencyObject)element) + 1;
+				this.SelectedIndex = this.ItemContainerGenerator.IndexFromContainer(element) + 1;
 			}
 		}
 
