@@ -18,7 +18,7 @@ namespace Fluent
         }
 
         /// <summary>
-        /// Gets working direcoty
+        /// Gets working directory
         /// </summary>
         internal static string WorkDirectoryPath { get; private set; }
     }
